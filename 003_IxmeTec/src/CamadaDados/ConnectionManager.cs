@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.Data;
+using System.Windows;
+using System.IO;
+
+
+namespace CamadaDados
+{
+    public class ConnectionManager
+    {
+
+        /// <summary>
+        /// Despite the name, this holds the connection object; each open replaces it with a new
+        /// one.
+        /// </summary>
+        public System.Data.OleDb.OleDbConnection strConnection;
+
+        public string strFileConn;
+        public ConnectionManager()
+        {
+            // The connection settings come from a .udl file next to the executable, so the file
+            // must ship with it.
+            this.strFileConn = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\DBSISEA.udl";
+            this.strConnection = new OleDbConnection("File Name = " + this.strFileConn);
+        }
+
+        /// <summary>
+        /// Any failure to open is swallowed and reported only as false.
+        /// </summary>
+        public bool contectar()
+        {
+            this.strConnection = new OleDbConnection("File Name = " + this.strFileConn);
+            try
+            {
+
+                this.strConnection.Open();
+                return true;
+            }
+            catch (System.Exception )
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Closes and disposes only an open connection; calling it twice does nothing more.
+        /// </summary>
+        public bool desconectar()
+        {
+            try
+            {
+                if (this.strConnection.State != ConnectionState.Closed)
+                {
+                    this.strConnection.Close();
+                    this.strConnection.Dispose();
+                }
+
+                return true;
+            }
+
+            catch (System.Exception Ex)
+            {
+
+                throw Ex;
+            }
+        }
+
+        /// <summary>
+        /// Opens and closes a connection on every call. Returns null when the connection can't
+        /// open, and callers then fail on Rows with a NullReferenceException.
+        /// </summary>
+        public DataTable retornarTabela(string p_strSql, System.Collections.Generic.List<OleDbParameter> p_obParams, string p_strNmTabelaRetorno)
+        {
+            if (!this.contectar())
+            {
+                return null;
+            }
+            else
+            {
+                OleDbDataAdapter adpAdapter = new OleDbDataAdapter(p_strSql, this.strConnection);
+                if (p_obParams != null)
+                {
+                    // OLE DB binds parameters by position, so the list order must match the order
+                    // of the ? marks; the names are ignored.
+                    foreach (OleDbParameter param in p_obParams)
+                    {
+                        adpAdapter.SelectCommand.Parameters.Add(param);
+                    }
+                }
+
+                DataSet dstreturn = new DataSet();
+
+                try
+                {
+                    adpAdapter.Fill(dstreturn, p_strNmTabelaRetorno);
+                    adpAdapter.Dispose();
+                    this.desconectar();
+                    // The adapter is disposed only on success; on error the connection is closed
+                    // and the exception passes up.
+                    return dstreturn.Tables[p_strNmTabelaRetorno];
+                }
+                catch (System.Exception ex)
+                {
+                    this.desconectar();
+                    throw ex;
+                }
+
+            }
+
+        }
+
+        /// <summary>
+        /// Returns rows affected, or -1 when the connection can't open or the command fails. The
+        /// parameter list must not be null.
+        /// </summary>
+        public int executarComando(string p_strSql, System.Collections.Generic.List<OleDbParameter> p_objParams)
+        {
+            int linhasAfetadas = 0;
+
+            if (!this.contectar())
+            {
+                linhasAfetadas = -1;
+            }
+            else
+            {
+                OleDbCommand cmdComando = new OleDbCommand(p_strSql, this.strConnection);
+
+                foreach (OleDbParameter param in p_objParams)
+                {
+                    cmdComando.Parameters.Add(param);
+                }
+
+                try
+                {
+                    linhasAfetadas = cmdComando.ExecuteNonQuery();
+                }
+                catch
+                {
+                    linhasAfetadas = -1;
+                }
+
+            }
+            this.desconectar();
+            return linhasAfetadas;
+        }
+    }
+}

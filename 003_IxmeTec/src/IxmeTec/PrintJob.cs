@@ -1,0 +1,61 @@
+using System;
+using System.Management;
+using System.Linq;
+using System.Printing;
+using CamadaNegocios;
+using CamadaMetadados;
+
+namespace IxmeTec
+{
+    class PrintJob
+    {
+        /// <summary>
+        /// Static and shared by every instance, so the static handler uses the host of the most
+        /// recently constructed PrintJob.
+        /// </summary>
+        private static string computador = "";
+        public PrintJob(string host)
+        {
+            computador = host;
+            // WMI is polled every 0.1 s for new Win32_PrintJob instances on that host.
+            ManagementScope scope = new ManagementScope("\\\\"+host+"\\root\\cimv2");
+            scope.Connect();
+            manEWatch = new ManagementEventWatcher(scope,
+            new EventQuery("SELECT * FROM __InstanceCreationEvent WITHIN 0.1 WHERE TargetInstance ISA 'Win32_PrintJob'"));
+            manEWatch.EventArrived += new EventArrivedEventHandler(mewPrintJobs_EventArrived);
+            manEWatch.Start();
+        }
+
+        private ManagementEventWatcher manEWatch;
+
+        static void mewPrintJobs_EventArrived(object sender, EventArrivedEventArgs e)
+        {
+            ManagementBaseObject oInst = (ManagementBaseObject)e.NewEvent.Properties["TargetInstance"].Value;
+
+            CamadaMetadados.Impressao imp = new CamadaMetadados.Impressao();
+            imp.JobId = Convert.ToInt32(oInst.Properties["JobId"].Value.ToString());
+            imp.Computador = computador;
+
+            string caption = oInst.Properties["Caption"].Value.ToString();
+            // The printer name is the part before the first comma, so "Sala2, 7" gives "Sala2". A
+            // caption without a comma throws here.
+            imp.Impressora = caption.Substring(0, caption.IndexOf(","));
+
+            PrintServer printer = new PrintServer("\\\\" + computador);
+            PrintQueue queue = printer.GetPrintQueue(imp.Impressora);
+            // Pausing happens before the owner and printer checks, which only decide whether the
+            // job joins AbreTelaImpressao.jobs.
+            queue.GetJob(imp.JobId).Pause();
+
+            imp.DataHora = System.DateTime.Now;
+            imp.Documento = oInst.Properties["Document"].Value.ToString();
+            imp.Usuario = oInst.Properties["Owner"].Value.ToString();
+
+            if (imp.Usuario == Environment.UserName &&
+               !imp.Impressora.ToUpper().Contains("PDF") &&
+               !imp.Impressora.ToUpper().Contains("XPS"))
+                AbreTelaImpressao.jobs.Add(imp);
+        }
+
+    }
+}
