@@ -7,6 +7,8 @@ namespace CamadaMetadados
     /// </summary>
     public class Caso
     {
+        // Fora das colunas da grade de pesquisa, cujos índices começam em Idaut.
+        [System.ComponentModel.Browsable(false)]
         public String Erro
         {
             set;

@@ -130,6 +130,9 @@ namespace IxmeTec
 
         private void arquivoCriado(string arquivo)
         {
+            // Abre a tela de transferência para o arquivo novo, no modo monitor, nesta mesma thread.
+            TelaClassificao tela = new TelaClassificao(new string[] { arquivo }, "monitor");
+            tela.ShowDialog();
         }
     }
 }

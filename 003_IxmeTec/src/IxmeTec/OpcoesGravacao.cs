@@ -70,6 +70,8 @@ namespace IxmeTec
                  cbTodos.Checked = Convert.ToBoolean(rk1.GetValue("acaoTodos").ToString());  
                
             rk1.Close();
+            // No Mono, fechar uma chave fecha também as outras abertas no mesmo caminho: reabre rk.
+            rk = Registry.CurrentUser.CreateSubKey(path);
         }
         public string AssemblyTitle
         {

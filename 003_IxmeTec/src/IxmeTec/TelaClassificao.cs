@@ -56,7 +56,7 @@ namespace IxmeTec
         /// Tela de pesquisa usada para selecionar o cliente e o caso. 
         /// Inicializado com uma nova tela de casos.
         /// </summary>
-        private TelaCasos telaCasos = new TelaCasos();
+        private TelaClienteCasos telaCasos = new TelaClienteCasos();
 
         /// <summary>
         /// Variável do tipo lista de string, usado para guardar os arquivos que foram selecionados. 
@@ -517,6 +517,8 @@ namespace IxmeTec
             //Cria a chave de registro caso não exista
             RegistryKey rr = Registry.CurrentUser.CreateSubKey(path);
             rr.Close();
+            // No Mono, fechar uma chave fecha também as outras abertas no mesmo caminho: reabre rk.
+            rk = Registry.CurrentUser.CreateSubKey(path);
             if (rk.GetValue("acaoLembrar") != null)
             {
                 // The conflict answer and the apply-to-all flag are restored only when acaoLembrar

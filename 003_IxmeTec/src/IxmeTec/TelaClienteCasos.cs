@@ -22,6 +22,7 @@ namespace IxmeTec
         private string nomePessoa;
         private string nomeCaso;
         private int idCaso;
+        private int idCliente;
 
         private DataGridView dgvCasos;
         private TextBox campoPesquisa;
@@ -47,6 +48,10 @@ namespace IxmeTec
         public int IdCaso
         {
             get { return idCaso; }
+        }
+        public int IdCliente
+        {
+            get { return idCliente; }
         }
 
         private List<Caso> casos = new List<Caso>();
@@ -88,6 +93,7 @@ namespace IxmeTec
                 dgvCasos.Columns.Clear();
                 // Only 1 or 2 are passed from this form. Global maps to 2.
                 casos = ngCaso.buscaCasos(campoPesquisa.Text, tipoBusca,mostrarInvativos.Checked);
+                dgvClientes.DataSource = new NGCliente().buscaClientes(campoPesquisa.Text, tipoBusca, mostrarInvativos.Checked);
 
                 dgvCasos.DataSource = casos;
                 // With AllowUserToAddRows off there is no placeholder row, so this count equals
@@ -127,6 +133,7 @@ namespace IxmeTec
             {
                 Caso caso = (Caso)casos[e.RowIndex];
                 idCaso = caso.Idaut;
+                idCliente = caso.IdCliente;
                 nrPasta = caso.NrPasta;
                 nomePessoa = caso.Cliente;
                 nomeCaso = caso.Titulo;
