@@ -4,6 +4,17 @@ namespace IxmeTec
 {
     partial class BarraFerramenta : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
+        /// <summary>
+        /// Variável de designer necessária.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        public BarraFerramenta()
+            : base(Globals.Factory.GetRibbonFactory())
+        {
+            InitializeComponent();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if ((disposing && (components != null)))

@@ -15,6 +15,11 @@ namespace IxmeTec
         /// reads it and every button click writes it back.
         /// </summary>
         static readonly String path = @"SOFTWARE\TORNEVIO\Addin";
+
+        /// <summary>
+        /// Estado de "Excluir ao Enviar": os e-mails salvos entram na lista de exclusão do Outlook.
+        /// </summary>
+        private bool acaoExcluir = false;
         private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
         {
             Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(path);
