@@ -340,7 +340,11 @@ namespace IxmeTec
                                 {
                                 }
                                 System.IO.File.Delete(nArquivo);
-                                System.Diagnostics.Process.Start(arqFinal);
+                                // No Linux, o Mono nunca abre um documento pelo Process.Start: lá quem abre é o xdg-open.
+                                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                                    System.Diagnostics.Process.Start("xdg-open", "\"" + arqFinal.Replace('\\', '/') + "\"");
+                                else
+                                    System.Diagnostics.Process.Start(arqFinal);
                             }
                             cont++;
                             //Verifica se email foi incluído e exclui do Outlook
