@@ -1,0 +1,109 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using CamadaMetadados;
+using Xunit;
+using static IxmeTec.Tests.Ambiente;
+
+namespace IxmeTec.Tests
+{
+    /// <summary>
+    /// O que o programa inicia sem argumentos: o instalador (J1), o monitor da pasta (J10) e o de impressão (J11).
+    /// </summary>
+    public class TesteMonitores
+    {
+        private readonly string docs = NovoBanco();
+
+        [Fact]
+        public void J1_CommitDoInstaladorIniciaOPrograma()
+        {
+            Environment.SetEnvironmentVariable("PRINT_SPOOL", NovaPasta());
+            Process.Start("bash", Path.Combine(Raiz, "003_IxmeTec", "instalar.sh")).WaitForExit();
+            ProcessStartInfo instalador = new ProcessStartInfo("mono", "/usr/lib/mono/4.5/installutil.exe Dependencias.dll");
+            instalador.WorkingDirectory = "/Alnevo";
+            instalador.UseShellExecute = false;
+            Process.Start(instalador).WaitForExit();
+
+            // Com MonitoraImp, o programa iniciado fica no ar com o monitor de impressão.
+            Func<string> programa = () => Directory.GetDirectories("/proc").FirstOrDefault(p =>
+                File.Exists(p + "/cmdline") && File.ReadAllText(p + "/cmdline").Contains("\\Alnevo\\IxmeTec.exe"));
+            Assert.True(Esperar(() => programa() != null));
+            System.Threading.Thread.Sleep(3000);
+            Assert.NotNull(programa());
+            Process.GetProcessById(int.Parse(Path.GetFileName(programa()))).Kill();
+        }
+
+        [Fact]
+        public void J10_ArquivoNovoNaPastaAbreATransferenciaNoModoMonitor()
+        {
+            string pasta = NovaPasta();
+            string arquivo = Path.Combine(pasta, "laudo.txt");
+            File.WriteAllText(arquivo, "laudo");
+            // O documento gravado é aberto com o xdg-open, trocado aqui por um que anota o que abriu.
+            string aberto = Path.Combine(pasta, "aberto");
+            File.WriteAllText(Path.Combine(pasta, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + aberto + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(pasta, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", pasta + ":" + path);
+
+            MonitoraPasta monitor = (MonitoraPasta)FormatterServices.GetUninitializedObject(typeof(MonitoraPasta));
+            string[] mensagens = Dialogos(() => Chamar(monitor, "arquivoCriado", arquivo), form =>
+            {
+                Campo<TextBox>(form, "NrPasta").Text = "1001";
+                Chamar(form, "NrPasta_KeyPress", null, new KeyPressEventArgs('\r'));
+                Chamar(form, "SalvarArqs", null, EventArgs.Empty);
+            }).ToArray();
+            Environment.SetEnvironmentVariable("PATH", path);
+
+            string gravado = Path.Combine(docs, "PE2", "PR1", "1.txt");
+            Assert.Equal(new[] { "Arquivo gravado com sucesso no Alnevo!" }, mensagens);
+            Assert.False(File.Exists(arquivo));
+            Assert.Equal("laudo", File.ReadAllText(gravado));
+            Assert.True(Esperar(() => File.Exists(aberto)));
+            Assert.Equal(gravado, File.ReadAllText(aberto).Trim());
+        }
+
+        [Fact]
+        public void J11_ImpressaoDoUsuarioParaAteAConfirmacaoNaTelaDeImpressao()
+        {
+            string spool = NovaPasta();
+            Environment.SetEnvironmentVariable("PRINT_SPOOL", spool);
+            Activator.CreateInstance(typeof(TelaClassificao).Assembly.GetType("IxmeTec.PrintJob"), Environment.MachineName);
+            Func<string, int, string, string> imprimir = (impressora, id, dono) =>
+            {
+                Directory.CreateDirectory(Path.Combine(spool, impressora));
+                string job = Path.Combine(spool, impressora, id + ".job");
+                File.WriteAllText(job + ".tmp", "Document=contrato.docx\nOwner=" + dono + "\nPages=3\nSubmitted=2026-12-14T10:00:00\nPaused=False\n");
+                File.Move(job + ".tmp", job);
+                return job;
+            };
+            string[] jobs = { imprimir("Sala2", 7, Environment.UserName), imprimir("Sala2", 8, "outro"), imprimir("PDF Creator", 9, Environment.UserName) };
+
+            // Todos param; só o deste usuário, numa impressora que não é PDF nem XPS, vai para a tela.
+            Assert.True(Esperar(() => jobs.All(j => File.ReadAllText(j).Contains("Paused=True"))));
+            Impressao impressao = Assert.Single(AbreTelaImpressao.jobs);
+            Assert.Equal(new object[] { 7, "Sala2", "contrato.docx" }, new object[] { impressao.JobId, impressao.Impressora, impressao.Documento });
+
+            TelaImpressao tela = new TelaImpressao();
+            Assert.True(Esperar(() => tela.Visible && Campo<ListBox>(tela, "lstImpressoes").Items.Count == 1));
+            Assert.Equal(new[] { "Informe \"Pasta\" antes de confirmar a impressão." },
+                Dialogos(() => Chamar(tela, "BtnConfirmar_Click", null, EventArgs.Empty)));
+            Campo<TextBox>(tela, "NrPasta").Text = "1001";
+            Chamar(tela, "NrPasta_KeyPress", null, new KeyPressEventArgs('\r'));
+            Campo<NumericUpDown>(tela, "NrVias").Value = 2;
+            Campo<TextBox>(tela, "Justificativa").Text = "Cópia para o cliente";
+            Chamar(tela, "BtnConfirmar_Click", null, EventArgs.Empty);
+
+            Assert.Equal("7 Sala2 " + Environment.UserName + " \\\\" + Environment.MachineName + " contrato.docx 14/12/2026 10:00 3 1 2 1 Cópia para o cliente 1",
+                Sql("SELECT concat_ws(' ', Id, Impressora, Usuario, Maquina, Documento, to_char(DataHoraT, 'DD/MM/YYYY HH24:MI'), PaginasImpr, " +
+                    "IdUsuario, NrVias, IdProcesso, Justificativa, FlagTransf) FROM LogPrinter"));
+            Assert.Contains("Paused=False", File.ReadAllText(jobs[0]));
+            Assert.True(impressao.Concluido);
+            Assert.False(tela.Visible);
+            tela.Dispose();
+        }
+    }
+}
