@@ -87,23 +87,36 @@ namespace IxmeTec.Tests
             Impressao impressao = Assert.Single(AbreTelaImpressao.jobs);
             Assert.Equal(new object[] { 7, "Sala2", "contrato.docx" }, new object[] { impressao.JobId, impressao.Impressora, impressao.Documento });
 
-            TelaImpressao tela = new TelaImpressao();
-            Assert.True(Esperar(() => tela.Visible && Campo<ListBox>(tela, "lstImpressoes").Items.Count == 1));
-            Assert.Equal(new[] { "Informe \"Pasta\" antes de confirmar a impressão." },
-                Dialogos(() => Chamar(tela, "BtnConfirmar_Click", null, EventArgs.Empty)));
-            Campo<TextBox>(tela, "NrPasta").Text = "1001";
-            Chamar(tela, "NrPasta_KeyPress", null, new KeyPressEventArgs('\r'));
-            Campo<NumericUpDown>(tela, "NrVias").Value = 2;
-            Campo<TextBox>(tela, "Justificativa").Text = "Cópia para o cliente";
-            Chamar(tela, "BtnConfirmar_Click", null, EventArgs.Empty);
+            // A tela roda na thread do AbreTelaImpressao: o teste age nela com Invoke.
+            new AbreTelaImpressao();
+            TelaImpressao tela = null;
+            Func<Func<object>, object> nela = acao => tela.Invoke(acao);
+            // Sem processar mensagens nesta thread: a tela tem de aparecer sozinha, como no programa.
+            for (int i = 0; i < 100 && (tela == null || !tela.Visible); i++, System.Threading.Thread.Sleep(100))
+                tela = Application.OpenForms.OfType<TelaImpressao>().FirstOrDefault();
+            Assert.True(tela.Visible);
+            Assert.Equal(1, nela(() => Campo<ListBox>(tela, "lstImpressoes").Items.Count));
+            tela.BeginInvoke((Action)(() => Chamar(tela, "BtnConfirmar_Click", null, EventArgs.Empty)));
+            Form aviso = null;
+            Assert.True(Esperar(() => (aviso = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
+            Assert.Equal("Informe \"Pasta\" antes de confirmar a impressão.", aviso.Invoke((Func<object>)(() => Campo(aviso, "msgbox_text"))));
+            aviso.Invoke((Action)aviso.Close);
+            nela(() =>
+            {
+                Campo<TextBox>(tela, "NrPasta").Text = "1001";
+                Chamar(tela, "NrPasta_KeyPress", null, new KeyPressEventArgs('\r'));
+                Campo<NumericUpDown>(tela, "NrVias").Value = 2;
+                Campo<TextBox>(tela, "Justificativa").Text = "Cópia para o cliente";
+                return Chamar(tela, "BtnConfirmar_Click", null, EventArgs.Empty);
+            });
 
             Assert.Equal("7 Sala2 " + Environment.UserName + " \\\\" + Environment.MachineName + " contrato.docx 14/12/2026 10:00 3 1 2 1 Cópia para o cliente 1",
                 Sql("SELECT concat_ws(' ', Id, Impressora, Usuario, Maquina, Documento, to_char(DataHoraT, 'DD/MM/YYYY HH24:MI'), PaginasImpr, " +
                     "IdUsuario, NrVias, IdProcesso, Justificativa, FlagTransf) FROM LogPrinter"));
             Assert.Contains("Paused=False", File.ReadAllText(jobs[0]));
             Assert.True(impressao.Concluido);
-            Assert.False(tela.Visible);
-            tela.Dispose();
+            Assert.False((bool)nela(() => tela.Visible));
+            tela.Invoke((Action)tela.Close);
         }
     }
 }

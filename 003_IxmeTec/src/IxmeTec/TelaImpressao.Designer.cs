@@ -183,6 +183,7 @@ namespace IxmeTec
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Alnevo - Controle de impressão";
             this.TopMost = true;
+            this.Shown += new System.EventHandler(this.TelaImpressao_Shown);
             this.boxImpressoes.ResumeLayout(false);
             this.boxClienteCaso.ResumeLayout(false);
             this.boxClienteCaso.PerformLayout();

@@ -61,11 +61,11 @@ namespace IxmeTec
 
         #region Events
         /// <summary>
-        /// A tela só fica visível enquanto houver impressão pendente.
+        /// Mostrada pelo Application.Run, a tela some logo se não houver impressão pendente.
         /// </summary>
-        protected override void SetVisibleCore(bool value)
+        private void TelaImpressao_Shown(object sender, EventArgs e)
         {
-            base.SetVisibleCore(value && pendentes.Count > 0);
+            atualizarImpressoes();
         }
 
         private void timerImpressoes_Tick(object sender, EventArgs e)
@@ -134,7 +134,8 @@ namespace IxmeTec
 
         #region Auxiliares
         /// <summary>
-        /// Cada impressão nova é gravada uma vez no LogPrinter; a lista mostra as que não foram concluídas.
+        /// Cada impressão nova é gravada uma vez no LogPrinter; a lista mostra as que não foram concluídas, e a tela
+        /// só fica visível enquanto houver alguma.
         /// </summary>
         private void atualizarImpressoes()
         {
