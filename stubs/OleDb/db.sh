@@ -22,7 +22,7 @@ for _ in $(seq 30); do runuser -u postgres -- pg_isready -q && break; sleep 1; d
     sql -c "CREATE ROLE \"$usuario\" LOGIN PASSWORD '$senha'"
 [ "$1" = "--novo" ] && sql -c "DROP DATABASE IF EXISTS \"$banco\" WITH (FORCE)"
 if [ -z "$(sql -tAc "SELECT 1 FROM pg_database WHERE datname = '$banco'")" ]; then
-    sql -c "CREATE DATABASE \"$banco\" OWNER \"$usuario\""
+    sql -c "CREATE DATABASE \"$banco\" OWNER \"$usuario\" ENCODING 'UTF8' TEMPLATE template0"
     sql -d "$banco" -f "$aqui/sqlserver.sql"
     sql -d "$banco" -c "SET ROLE \"$usuario\"" -f "$raiz/003_IxmeTec/DBSISEA.sql"
 fi
