@@ -83,10 +83,30 @@ namespace IxmeTec.Tests
             Assert.StartsWith(mensagem, Assert.Single(mensagens));
         }
 
+        [Theory]
+        [InlineData("", "errada", "ID ou Senha inválida. Acesso Negado!")]
+        [InlineData("UPDATE Usuarios SET Status = 2", "segredo", "Esta Conta foi Cancelada.")]
+        public void ConfirmarComAPastaLembradaTambemVerificaOUsuario(string sql, string senha, string mensagem)
+        {
+            Sql("UPDATE Usuarios SET NomeRede = 'outro';" + sql);
+            using (RegistryKey chave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\TORNEVIO\Addin"))
+                chave.SetValue("nrPastaText", "1001");
+            TelaClassificao tela = Abrir(Arquivo("a.txt"));
+            Campo<TextBox>(tela, "txtUsuario").Text = "ADM";
+            Campo<TextBox>(tela, "txtSenha").Text = senha;
+            Assert.Equal(new[] { mensagem }, Confirmar(tela));
+            Assert.Equal(0L, Sql("SELECT count(*) FROM Textos"));
+            tela.Close();
+        }
+
         [Fact]
         public void J5_BuscaAbreAPesquisaEMostraOCasoEscolhido()
         {
             TelaClassificao tela = Abrir(Arquivo("a.txt"));
+            // Fechada sem escolha, a pesquisa deixa o caso da pasta como estava.
+            Pasta(tela, "1001");
+            Dialogos(() => Chamar(tela, "BuscaClienteCaso_Click", null, EventArgs.Empty), form => (form as TelaClienteCasos)?.Close());
+            Assert.Equal(1, Campo<Texto>(tela, "objTexto").IDProcesso);
             int clientes = 0;
             Dialogos(() => Chamar(tela, "BuscaClienteCaso_Click", null, EventArgs.Empty), form =>
             {
@@ -177,6 +197,18 @@ namespace IxmeTec.Tests
             Assert.False(File.Exists(Path.Combine(caixa, "0001")) || File.Exists(fila));
         }
 
+        [Fact]
+        public void EmailQueNaoEstaMaisNaCaixaNaoDesfazAGravacao()
+        {
+            Environment.SetEnvironmentVariable("OUTLOOK_MAILBOX", NovaPasta());
+            File.WriteAllText(fila, "0001");
+            TelaClassificao tela = Abrir(Arquivo("peticao.txt"));
+            Pasta(tela, "1001");
+            Assert.Equal(new[] { "Foram gravados 1 arquivos de um total de 1. " }, Confirmar(tela));
+            Assert.Equal(1L, Sql("SELECT count(*) FROM Textos"));
+            Assert.True(File.Exists(Path.Combine(docs, "PE2", "PR1", "1.txt")));
+        }
+
         [Theory]
         [InlineData("PrazoDATAINI14122026 103000DATAFIM.msg", false, "Prazo")]
         [InlineData("PrazoDATAINI1412DATAFIM.msg", true, "PrazoDATAINI1412DATAFIM")]
@@ -202,19 +234,24 @@ namespace IxmeTec.Tests
         [InlineData("btnSubstituir_Click", "novo", 1, "Foram gravados 1 arquivos de um total de 1. ")]
         [InlineData("btnAcrescentar_Click", "antigo", 2, "Foram gravados 1 arquivos de um total de 1. ")]
         [InlineData("btnIgnorar_Click", "antigo", 1, "\nLista de arquivos ignorados:\npeticao.txt")]
-        public void ConflitoDeTituloPerguntaOQueFazer(string resposta, string primeiro, long textos, string mensagem)
+        [InlineData("btnSubstituir_Click", "antigo", 1, "Erro na gravação.\nLista de arquivos com erro:\npeticao.txt", true)]
+        public void ConflitoDeTituloPerguntaOQueFazer(string resposta, string primeiro, long textos, string mensagem, bool travado = false)
         {
             Existente();
-            TelaClassificao tela = Abrir(Arquivo("peticao.txt"));
+            string arquivo = Arquivo("peticao.txt");
+            TelaClassificao tela = Abrir(arquivo);
             Pasta(tela, "1001");
             string pergunta = null;
-            string[] mensagens = Confirmar(tela, form =>
-            {
-                if (form.GetType().Name != "OpcoesGravacao")
-                    return;
-                pergunta = Campo<GroupBox>(form, "grBoxPergunta").Text;
-                Chamar(form, resposta, null, EventArgs.Empty);
-            });
+            string[] mensagens;
+            // Travado por outro programa, o arquivo novo não pode ser copiado: o texto que já estava fica.
+            using (travado ? File.Open(arquivo, FileMode.Open, FileAccess.Read, FileShare.None) : null)
+                mensagens = Confirmar(tela, form =>
+                {
+                    if (form.GetType().Name != "OpcoesGravacao")
+                        return;
+                    pergunta = Campo<GroupBox>(form, "grBoxPergunta").Text;
+                    Chamar(form, resposta, null, EventArgs.Empty);
+                });
             Assert.Equal("O arquivo \"peticao.txt\" já existe.", pergunta);
             Assert.Equal(new[] { mensagem.Replace("\n", Environment.NewLine) }, mensagens);
             Assert.Equal(primeiro, File.ReadAllText(Path.Combine(docs, "PE2", "PR1", "1.txt")));

@@ -179,14 +179,14 @@ namespace IxmeTec
                                 telaCasos.ShowDialog();
                                 this.Visible = true;
                                 // A null NrPasta means the search was closed without a choice; the
-                                // ids below are still copied from the search screen.
+                                // folder and the ids shown stay as they were.
                                 if (telaCasos.NrPasta != null)
                                 {
                                     NrPasta.Text = telaCasos.NrPasta;
                                     ExibirClienteCaso.Text = telaCasos.NomePessoa + System.Environment.NewLine + telaCasos.NomeCaso;
+                                    this.objTexto.IDProcesso = telaCasos.IdCaso;
+                                    this.objTexto.IDCliente = telaCasos.IdCliente;
                                 }
-                                this.objTexto.IDProcesso = telaCasos.IdCaso;
-                                this.objTexto.IDCliente = telaCasos.IdCliente;
                             }
                         }
             }
@@ -205,6 +205,16 @@ namespace IxmeTec
                 else
                     if (txtSenha.Text.Trim().Equals(""))
                     MessageBox.Show("O campo \"Senha\" é de preenchimento obrigatório.", tituloMensagem);
+            }
+            // As mesmas verificações da busca: o caso pode ter vindo do registro, sem a busca.
+            string msgAcesso = objUsuario.Idaut == 0 ? "ID ou Senha inválida. Acesso Negado!"
+                : objUsuario.StatusP == 1 ? "Você está vinculado a uma Pessoa Inativa."
+                : objUsuario.Status == 1 ? "Seu acesso ao Sistema está temporariamente Bloqueado."
+                : objUsuario.Status == 2 ? "Esta Conta foi Cancelada." : "";
+            if (!msgAcesso.Equals(""))
+            {
+                MessageBox.Show(msgAcesso, tituloMensagem);
+                return;
             }
             int totalArq = arquivos.Count;
             int cont = 0;
@@ -227,6 +237,8 @@ namespace IxmeTec
                 foreach (string nArquivo in arquivos)
                 {
                     int idarq = 0;
+                    int idaut = 0;
+                    bool gravado = false;
                     try
                     {
                         FileInfo fi = new FileInfo(nArquivo);
@@ -275,7 +287,7 @@ namespace IxmeTec
                         }
                         else
                             objTexto.Criacao = Convert.ToDateTime(fi.CreationTime);
-                        int idaut = ngTexto.verificaNomeArquivo(objTexto.Titulo, objTexto.IDProcesso);
+                        idaut = ngTexto.verificaNomeArquivo(objTexto.Titulo, objTexto.IDProcesso);
                         if (idaut > 0)
                         {
                             // Once acaoTodos or a remembered choice from the registry is set, the
@@ -324,6 +336,9 @@ namespace IxmeTec
                         // throws, the catch releases the reservation instead.
                         if (ngTexto.finalizarInclusao(idarq, objTexto))
                         {
+                            // Gravado: uma falha depois daqui não desfaz a gravação.
+                            gravado = true;
+                            cont++;
                             if (modo.Equals("monitor"))
                             {
                                 // Monitor mode waits until no other process holds the source open,
@@ -346,20 +361,21 @@ namespace IxmeTec
                                 else
                                     System.Diagnostics.Process.Start(arqFinal);
                             }
-                            cont++;
                             //Verifica se email foi incluído e exclui do Outlook
                             if (System.IO.File.Exists(txtIdMsgExc))
                                 ExcluirEmail();
                         }
                         else
                         {
-                            // Failures are counted only when an id was reserved. A failure before
-                            // reservation, such as an unreadable source, is neither counted as an
-                            // error nor listed.
+                            // Failures are counted only when an id was reserved. The record that
+                            // Substituir reuses is not a reservation: it stays, with its file.
                             if (idarq > 0)
                             {
-                                ngTexto.excluirReserva(idarq);
-                                System.IO.File.Delete(arqFinal);
+                                if (idarq != idaut)
+                                {
+                                    ngTexto.excluirReserva(idarq);
+                                    System.IO.File.Delete(arqFinal);
+                                }
                                 contErro++;
                                 arquivosErro.Add(nArquivo);
                             }
@@ -367,13 +383,17 @@ namespace IxmeTec
                     }
                     catch (System.Exception)
                     {
-                        // Same rule as above: only reserved ids are released and counted. arqFinal
-                        // may still hold the previous file's path if the failure came before it
-                        // was set.
-                        if (idarq > 0)
+                        // A file already saved stays saved. Otherwise only a reserved id is released
+                        // (arqFinal may still hold the previous file's path if the failure came
+                        // before it was set), and the file is counted and listed even when the
+                        // failure came before any id was reserved.
+                        if (!gravado)
                         {
-                            ngTexto.excluirReserva(idarq);
-                            System.IO.File.Delete(arqFinal);
+                            if (idarq > 0 && idarq != idaut)
+                            {
+                                ngTexto.excluirReserva(idarq);
+                                System.IO.File.Delete(arqFinal);
+                            }
                             contErro++;
                             arquivosErro.Add(nArquivo);
                         }
@@ -388,7 +408,7 @@ namespace IxmeTec
                 }
                 else
                 {
-                    if (modo.Equals("monitor"))
+                    if (modo.Equals("monitor") && cont > 0)
                         msgFinal = "Arquivo gravado com sucesso no Alnevo!";
                     else
                         if (cont > 0)
