@@ -27,7 +27,15 @@ namespace System.Printing
         }
     }
 
-    public class PrintServer
+    /// <summary>Base of the spool objects: they hold no open handle here, so Dispose has nothing to release.</summary>
+    public abstract class PrintSystemObject : IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+
+    public class PrintServer : PrintSystemObject
     {
         public PrintServer(string path)
         {
@@ -44,7 +52,7 @@ namespace System.Printing
         }
     }
 
-    public class PrintQueue
+    public class PrintQueue : PrintSystemObject
     {
         internal PrintQueue(PrintServer server, string name)
         {
@@ -61,7 +69,7 @@ namespace System.Printing
         }
     }
 
-    public class PrintSystemJobInfo
+    public class PrintSystemJobInfo : PrintSystemObject
     {
         private readonly string file;
 

@@ -80,10 +80,12 @@ namespace IxmeTec.Tests
                 File.Move(job + ".tmp", job);
                 return job;
             };
-            string[] jobs = { imprimir("Sala2", 7, Environment.UserName), imprimir("Sala2", 8, "outro"), imprimir("PDF Creator", 9, Environment.UserName) };
+            // O spool é lido em ordem de caminho: as duas primeiras chegam antes da deste usuário.
+            string[] jobs = { imprimir("Sala2", 5, "outro"), imprimir("PDF Creator", 6, Environment.UserName), imprimir("Sala2", 7, Environment.UserName) };
 
-            // Todos param; só o deste usuário, numa impressora que não é PDF nem XPS, vai para a tela.
-            Assert.True(Esperar(() => jobs.All(j => File.ReadAllText(j).Contains("Paused=True"))));
+            // Só a deste usuário, numa impressora que não é PDF nem XPS, para e vai para a tela; as outras seguem.
+            Assert.True(Esperar(() => AbreTelaImpressao.jobs.Count > 0));
+            Assert.Equal(new[] { "Paused=False", "Paused=False", "Paused=True" }, jobs.Select(j => File.ReadAllLines(j).Last()));
             Impressao impressao = Assert.Single(AbreTelaImpressao.jobs);
             Assert.Equal(new object[] { 7, "Sala2", "contrato.docx" }, new object[] { impressao.JobId, impressao.Impressora, impressao.Documento });
 
@@ -113,7 +115,7 @@ namespace IxmeTec.Tests
             Assert.Equal("7 Sala2 " + Environment.UserName + " \\\\" + Environment.MachineName + " contrato.docx 14/12/2026 10:00 3 1 2 1 Cópia para o cliente 1",
                 Sql("SELECT concat_ws(' ', Id, Impressora, Usuario, Maquina, Documento, to_char(DataHoraT, 'DD/MM/YYYY HH24:MI'), PaginasImpr, " +
                     "IdUsuario, NrVias, IdProcesso, Justificativa, FlagTransf) FROM LogPrinter"));
-            Assert.Contains("Paused=False", File.ReadAllText(jobs[0]));
+            Assert.Contains("Paused=False", File.ReadAllText(jobs[2]));
             Assert.True(impressao.Concluido);
             Assert.False((bool)nela(() => tela.Visible));
             tela.Invoke((Action)tela.Close);

@@ -41,20 +41,22 @@ namespace IxmeTec
             // caption without a comma throws here.
             imp.Impressora = caption.Substring(0, caption.IndexOf(","));
 
-            PrintServer printer = new PrintServer("\\\\" + computador);
-            PrintQueue queue = printer.GetPrintQueue(imp.Impressora);
-            // Pausing happens before the owner and printer checks, which only decide whether the
-            // job joins AbreTelaImpressao.jobs.
-            queue.GetJob(imp.JobId).Pause();
-
             imp.DataHora = System.DateTime.Now;
             imp.Documento = oInst.Properties["Document"].Value.ToString();
             imp.Usuario = oInst.Properties["Owner"].Value.ToString();
 
+            // Só a impressão deste usuário, fora das impressoras PDF e XPS, é pausada e entra em
+            // AbreTelaImpressao.jobs; as outras seguem.
             if (imp.Usuario == Environment.UserName &&
                !imp.Impressora.ToUpper().Contains("PDF") &&
                !imp.Impressora.ToUpper().Contains("XPS"))
+            {
+                using (PrintServer printer = new PrintServer("\\\\" + computador))
+                using (PrintQueue queue = printer.GetPrintQueue(imp.Impressora))
+                using (PrintSystemJobInfo job = queue.GetJob(imp.JobId))
+                    job.Pause();
                 AbreTelaImpressao.jobs.Add(imp);
+            }
         }
 
     }
