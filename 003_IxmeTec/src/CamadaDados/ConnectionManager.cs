@@ -18,6 +18,11 @@ namespace CamadaDados
         public System.Data.OleDb.OleDbConnection strConnection;
 
         public string strFileConn;
+
+        /// <summary>
+        /// Causa da última falha do contectar, que o retornarTabela repassa.
+        /// </summary>
+        private System.Exception erroConexao;
         public ConnectionManager()
         {
             // The connection settings come from a .udl file next to the executable, so the file
@@ -27,7 +32,7 @@ namespace CamadaDados
         }
 
         /// <summary>
-        /// Any failure to open is swallowed and reported only as false.
+        /// Any failure to open is reported as false; its cause is kept in erroConexao.
         /// </summary>
         public bool contectar()
         {
@@ -38,8 +43,9 @@ namespace CamadaDados
                 this.strConnection.Open();
                 return true;
             }
-            catch (System.Exception )
+            catch (System.Exception ex)
             {
+                this.erroConexao = ex;
                 return false;
             }
         }
@@ -68,14 +74,14 @@ namespace CamadaDados
         }
 
         /// <summary>
-        /// Opens and closes a connection on every call. Returns null when the connection can't
-        /// open, and callers then fail on Rows with a NullReferenceException.
+        /// Opens and closes a connection on every call. When the connection can't open, the
+        /// cause is thrown to the caller.
         /// </summary>
         public DataTable retornarTabela(string p_strSql, System.Collections.Generic.List<OleDbParameter> p_obParams, string p_strNmTabelaRetorno)
         {
             if (!this.contectar())
             {
-                return null;
+                throw this.erroConexao;
             }
             else
             {

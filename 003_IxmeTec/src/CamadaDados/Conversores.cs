@@ -87,7 +87,7 @@ namespace CamadaDados
 
         /// <summary>
         /// Uses a RichTextBox to build the RTF, so it must run where WinForms controls can be
-        /// created.
+        /// created. The control is disposed on every call.
         /// </summary>
         public static string StrToRTF(string campo)
         {
@@ -103,16 +103,22 @@ namespace CamadaDados
             {
                 return campo;
             }
+            finally
+            {
+                rtfTexto.Dispose();
+            }
         }
 
         public static string RTFToStr(string campo)
         {
             try
             {
-                RichTextBox rtfTexto = new RichTextBox();
-                rtfTexto.Rtf = campo;
+                using (RichTextBox rtfTexto = new RichTextBox())
+                {
+                    rtfTexto.Rtf = campo;
 
-                return rtfTexto.Text;
+                    return rtfTexto.Text;
+                }
             }
             catch
             {

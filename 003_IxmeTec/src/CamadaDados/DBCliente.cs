@@ -39,8 +39,7 @@ namespace CamadaDados
                 strSql += "ORDER BY C.Nome";
 
                 DataTable dtnCursor = objConnManager.retornarTabela(strSql, lstParams, "Cliente");
-                // A null table, when the connection fails, falls to the outer catch and returns an
-                // empty list.
+                // A connection failure falls to the outer catch and returns an empty list.
                 if (dtnCursor.Rows.Count > 0)
                 {
                     foreach (DataRow drwTemp in dtnCursor.Rows)

@@ -31,7 +31,7 @@ namespace CamadaDados
             lstParams.Add(new OleDbParameter("@p10", p_LogPrinter.FlagTransf));
             lstParams.Add(new OleDbParameter("@p11", p_LogPrinter.PaginasImpr));
             lstParams.Add(new OleDbParameter("@p12", p_LogPrinter.Justificativa));
-            // Any failure, including a null table or an empty result, is logged and returns 0.
+            // Any failure, including a failed connection or an empty result, is logged and returns 0.
             try
             {
                 DataTable dtnCursor = objConnManager.retornarTabela(strSql_InsertIntoLogPrinter, lstParams, "LogPrinter");

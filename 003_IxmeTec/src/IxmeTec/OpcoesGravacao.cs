@@ -203,6 +203,14 @@ namespace IxmeTec
             rk.Close();
         }
 
+        /// <summary>
+        /// Fechada sem botão (pela caixa de fechar), a chave do registro também é fechada.
+        /// </summary>
+        private void OpcoesGravacao_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            rk.Close();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -303,6 +311,7 @@ namespace IxmeTec
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "IxmeTec-in - Conflito de gravação";
             this.Load += new EventHandler(this.OpcoesGravacao_Load);
+            this.FormClosed += new FormClosedEventHandler(this.OpcoesGravacao_FormClosed);
             this.grBoxPergunta.ResumeLayout(false);
             this.grBoxPergunta.PerformLayout();
             this.ResumeLayout(false);
