@@ -50,6 +50,7 @@ namespace IxmeTec
             //Checkbox de exclusão
             acaoExcluir = cbExcluir.Checked;
             rk.SetValue("acaoExcluir", acaoExcluir);
+            rk.Close();
 
             //Salvamento de arquivos
             List<String> listaCaminhos = new List<string>();
@@ -172,7 +173,6 @@ namespace IxmeTec
                 {
                     throw;
                 }
-                rk.Close();
             }
         }
     }
