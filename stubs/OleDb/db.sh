@@ -1,11 +1,11 @@
 #!/bin/bash
 # Prepares the PostgreSQL that stands in for SQL Server: installs it when missing, starts it, creates the role
-# and the database that 003_IxmeTec/DBSISEA.udl names and, when the database is new, loads sqlserver.sql and
-# the schema 003_IxmeTec/DBSISEA.sql. With --novo the database is dropped and made again (used by .ci/run).
+# and the database that IxmeTec/DBSISEA.udl names and, when the database is new, loads sqlserver.sql and
+# the schema IxmeTec/DBSISEA.sql. With --novo the database is dropped and made again (used by .ci/run).
 set -e
 aqui=$(cd "$(dirname "$0")" && pwd)
 raiz=$(cd "$aqui/../.." && pwd)
-udl="$raiz/003_IxmeTec/DBSISEA.udl"
+udl="$raiz/IxmeTec/DBSISEA.udl"
 
 if ! command -v pg_ctlcluster >/dev/null; then
     apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq postgresql >/dev/null
@@ -24,5 +24,5 @@ for _ in $(seq 30); do runuser -u postgres -- pg_isready -q && break; sleep 1; d
 if [ -z "$(sql -tAc "SELECT 1 FROM pg_database WHERE datname = '$banco'")" ]; then
     sql -c "CREATE DATABASE \"$banco\" OWNER \"$usuario\" ENCODING 'UTF8' TEMPLATE template0"
     sql -d "$banco" -f "$aqui/sqlserver.sql"
-    sql -d "$banco" -c "SET ROLE \"$usuario\"" -f "$raiz/003_IxmeTec/DBSISEA.sql"
+    sql -d "$banco" -c "SET ROLE \"$usuario\"" -f "$raiz/IxmeTec/DBSISEA.sql"
 fi

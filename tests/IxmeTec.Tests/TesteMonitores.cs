@@ -21,7 +21,7 @@ namespace IxmeTec.Tests
         public void J1_CommitDoInstaladorIniciaOPrograma()
         {
             Environment.SetEnvironmentVariable("PRINT_SPOOL", NovaPasta());
-            Process.Start("bash", Path.Combine(Raiz, "003_IxmeTec", "instalar.sh")).WaitForExit();
+            Process.Start("bash", Path.Combine(Raiz, "IxmeTec", "instalar.sh")).WaitForExit();
             ProcessStartInfo instalador = new ProcessStartInfo("mono", "/usr/lib/mono/4.5/installutil.exe Dependencias.dll");
             instalador.WorkingDirectory = "/Alnevo";
             instalador.UseShellExecute = false;

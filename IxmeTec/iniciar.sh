@@ -4,7 +4,7 @@
 set -e
 raiz=$(cd "$(dirname "$0")/.." && pwd)
 dotnet build -nologo -v q "$raiz/IxmeTec.slnx" >/dev/null
-bash "$raiz/003_IxmeTec/instalar.sh"
+bash "$raiz/IxmeTec/instalar.sh"
 bash "$raiz/stubs/OleDb/db.sh"
 
 export MONO_IOMAP=all LANG=pt_BR.UTF-8

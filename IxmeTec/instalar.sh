@@ -4,8 +4,8 @@
 set -e
 raiz=$(cd "$(dirname "$0")/.." && pwd)
 mkdir -p /Alnevo
-cp -r "$raiz/003_IxmeTec/bin/Debug/net48/." /Alnevo/
-cp "$raiz/001_Dependencias/bin/Debug/net48/Dependencias.dll" /Alnevo/
+cp -r "$raiz/IxmeTec/bin/Debug/net48/." /Alnevo/
+cp "$raiz/Dependencias/bin/Debug/net48/Dependencias.dll" /Alnevo/
 # Iniciado pelo instalador como C:\Alnevo\IxmeTec.exe, o Mono procura a configuração com esse nome.
 ln -sf IxmeTec.exe.config '/Alnevo/C:\Alnevo\IxmeTec.exe.config'
 printf '#!/bin/sh\nexec mono /Alnevo/IxmeTec.exe "$@"\n' > /Alnevo.lnk
