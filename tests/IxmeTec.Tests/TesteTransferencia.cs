@@ -136,7 +136,7 @@ namespace IxmeTec.Tests
             {
                 Campo<TextBox>(pesquisa, "campoPesquisa").Text = texto;
                 Campo<RadioButton>(pesquisa, cliente ? "pesquisaCliente" : "pesquisaGlobal").Checked = true;
-                Campo<CheckBox>(pesquisa, "mostrarInvativos").Checked = inativos;
+                Campo<CheckBox>(pesquisa, "mostrarInativos").Checked = inativos;
                 pesquisa.buscaCasos();
                 return casos.Rows.Count;
             };

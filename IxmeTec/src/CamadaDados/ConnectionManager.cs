@@ -12,15 +12,14 @@ namespace CamadaDados
     {
 
         /// <summary>
-        /// Despite the name, this holds the connection object; each open replaces it with a new
-        /// one.
+        /// The connection object; each open replaces it with a new one.
         /// </summary>
-        public System.Data.OleDb.OleDbConnection strConnection;
+        public System.Data.OleDb.OleDbConnection conexao;
 
         public string strFileConn;
 
         /// <summary>
-        /// Causa da última falha do contectar, que o retornarTabela repassa.
+        /// Causa da última falha do conectar, que o retornarTabela repassa.
         /// </summary>
         private System.Exception erroConexao;
         public ConnectionManager()
@@ -28,19 +27,19 @@ namespace CamadaDados
             // The connection settings come from a .udl file next to the executable, so the file
             // must ship with it.
             this.strFileConn = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\DBSISEA.udl";
-            this.strConnection = new OleDbConnection("File Name = " + this.strFileConn);
+            this.conexao = new OleDbConnection("File Name = " + this.strFileConn);
         }
 
         /// <summary>
         /// Any failure to open is reported as false; its cause is kept in erroConexao.
         /// </summary>
-        public bool contectar()
+        public bool conectar()
         {
-            this.strConnection = new OleDbConnection("File Name = " + this.strFileConn);
+            this.conexao = new OleDbConnection("File Name = " + this.strFileConn);
             try
             {
 
-                this.strConnection.Open();
+                this.conexao.Open();
                 return true;
             }
             catch (System.Exception ex)
@@ -57,10 +56,10 @@ namespace CamadaDados
         {
             try
             {
-                if (this.strConnection.State != ConnectionState.Closed)
+                if (this.conexao.State != ConnectionState.Closed)
                 {
-                    this.strConnection.Close();
-                    this.strConnection.Dispose();
+                    this.conexao.Close();
+                    this.conexao.Dispose();
                 }
 
                 return true;
@@ -79,13 +78,13 @@ namespace CamadaDados
         /// </summary>
         public DataTable retornarTabela(string p_strSql, System.Collections.Generic.List<OleDbParameter> p_obParams, string p_strNmTabelaRetorno)
         {
-            if (!this.contectar())
+            if (!this.conectar())
             {
                 throw this.erroConexao;
             }
             else
             {
-                OleDbDataAdapter adpAdapter = new OleDbDataAdapter(p_strSql, this.strConnection);
+                OleDbDataAdapter adpAdapter = new OleDbDataAdapter(p_strSql, this.conexao);
                 if (p_obParams != null)
                 {
                     // OLE DB binds parameters by position, so the list order must match the order
@@ -125,13 +124,13 @@ namespace CamadaDados
         {
             int linhasAfetadas = 0;
 
-            if (!this.contectar())
+            if (!this.conectar())
             {
                 linhasAfetadas = -1;
             }
             else
             {
-                OleDbCommand cmdComando = new OleDbCommand(p_strSql, this.strConnection);
+                OleDbCommand cmdComando = new OleDbCommand(p_strSql, this.conexao);
 
                 foreach (OleDbParameter param in p_objParams)
                 {

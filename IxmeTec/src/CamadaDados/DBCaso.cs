@@ -11,7 +11,7 @@ namespace CamadaDados
     {
         private static ConnectionManager objConnManager = new ConnectionManager();
 
-        public System.Collections.Generic.List<Caso> BuscaCasos(string texto, int tipoPesquisa, bool mostrarInvativos)
+        public System.Collections.Generic.List<Caso> BuscaCasos(string texto, int tipoPesquisa, bool mostrarInativos)
         {
             System.Collections.Generic.List<Caso> lstCaso = new System.Collections.Generic.List<Caso>();
 
@@ -67,7 +67,7 @@ namespace CamadaDados
                 
 
                 // A value of 0 in Situacao means the case is active.
-                if (!mostrarInvativos)
+                if (!mostrarInativos)
                 {
                     strSql += "AND (P.Situacao = 0) "; // Se este campo é 0, o caso é ativo.
                 }

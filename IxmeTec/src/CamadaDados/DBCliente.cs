@@ -14,7 +14,7 @@ namespace CamadaDados
         /// <summary>
         /// tipoPesquisa is not used; the search is always by contact name.
         /// </summary>
-        public System.Collections.Generic.List<Cliente> BuscaClientes(string texto, int tipoPesquisa, bool mostrarInvativos)
+        public System.Collections.Generic.List<Cliente> BuscaClientes(string texto, int tipoPesquisa, bool mostrarInativos)
         {
             System.Collections.Generic.List<Cliente> lstCliente = new System.Collections.Generic.List<Cliente>();
 
@@ -31,7 +31,7 @@ namespace CamadaDados
                 List<OleDbParameter> lstParams = new List<OleDbParameter>();
                 lstParams.Add(new OleDbParameter("@p01", texto));
 
-                if (!mostrarInvativos)
+                if (!mostrarInativos)
                 {
                     strSql += "AND (P.Situacao = 0) "; // Se este campo é 0, o cliente é ativo.
                 }

@@ -50,7 +50,7 @@ namespace CamadaDados
             try
             {
                 // Matches on Idaut, the key gravarLogPrinter returned, and not on Id.
-                string strSql_InsertIntoLogPrinter = "UPDATE LogPrinter SET NrVias = ?, IdProcesso = ?, Justificativa = ?, FlagTransf = ? WHERE Idaut = ?";
+                string strSql_UpdateLogPrinter = "UPDATE LogPrinter SET NrVias = ?, IdProcesso = ?, Justificativa = ?, FlagTransf = ? WHERE Idaut = ?";
 
                 List<OleDbParameter> lstParams = new List<OleDbParameter>();
                 lstParams.Add(new OleDbParameter("@p01", p_LogPrinter.NrVias));
@@ -61,7 +61,7 @@ namespace CamadaDados
 
                 // The command returns no rows; only exceptions show a failure, and those are just
                 // logged.
-                DataTable dtnCursor = objConnManager.retornarTabela(strSql_InsertIntoLogPrinter, lstParams, "LogPrinter");
+                objConnManager.retornarTabela(strSql_UpdateLogPrinter, lstParams, "LogPrinter");
             }
             catch (System.Exception exp)
             {

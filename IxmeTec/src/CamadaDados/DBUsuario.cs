@@ -21,7 +21,7 @@ namespace CamadaDados
 
             try
             {
-                List<OleDbParameter> paramentros = new List<OleDbParameter>();
+                List<OleDbParameter> parametros = new List<OleDbParameter>();
 
                 string query =
                     "SELECT U.*, C.*, P.Idaut AS IdTab, P.Classe, P.IdEmpresa AS IdEmpresaU, P.Status AS StatusP " +
@@ -34,16 +34,16 @@ namespace CamadaDados
                     query = query +
                             "WHERE UPPER(U.Id) = ? AND U.Senha = ?";
 
-                    paramentros.Add(new OleDbParameter("@p01", usuario));
-                    paramentros.Add(new OleDbParameter("@p02", senha));
+                    parametros.Add(new OleDbParameter("@p01", usuario));
+                    parametros.Add(new OleDbParameter("@p02", senha));
                 }
                 else
                 {
                     query = query + "WHERE UPPER(U.NomeRede) = ?";
-                    paramentros.Add(new OleDbParameter("@p01", usuarioWindows));
+                    parametros.Add(new OleDbParameter("@p01", usuarioWindows));
                 }
                 
-                DataTable lista = objConnManager.retornarTabela(query, paramentros, "Usuario");
+                DataTable lista = objConnManager.retornarTabela(query, parametros, "Usuario");
 
                 // se existir, recupera os dados e cria um objeto de Usuario
                 if (lista.Rows.Count > 0)
@@ -68,7 +68,7 @@ namespace CamadaDados
             return objUsuario;
         }
         
-        public int buscarPorId(string usuario)
+        public int buscarIdPorNomeRede(string usuario)
         {
             Usuario objUsuario = new Usuario();
 
@@ -77,9 +77,9 @@ namespace CamadaDados
                 
                 string query = "SELECT * FROM Usuarios WHERE NomeRede = ?";
 
-                List<OleDbParameter> paramentros = new List<OleDbParameter>();
-                paramentros.Add(new OleDbParameter("@p01", usuario));
-                DataTable lista = objConnManager.retornarTabela(query, paramentros, "Usuario");
+                List<OleDbParameter> parametros = new List<OleDbParameter>();
+                parametros.Add(new OleDbParameter("@p01", usuario));
+                DataTable lista = objConnManager.retornarTabela(query, parametros, "Usuario");
 
                 // se existir, recupera os dados e cria um objeto de Usuario
                 if (lista.Rows.Count > 0)

@@ -9,10 +9,10 @@ namespace CamadaNegocios
         /// <summary>
         /// Both lookups build a new data object per call, so no state is kept between searches.
         /// </summary>
-        public System.Collections.Generic.List<Caso> buscaCasos(string texto, int tipoPesquisa, bool mostrarInvativos)
+        public System.Collections.Generic.List<Caso> buscaCasos(string texto, int tipoPesquisa, bool mostrarInativos)
         {
             DBCaso objCaso = new DBCaso();
-            return objCaso.BuscaCasos(texto, tipoPesquisa, mostrarInvativos);
+            return objCaso.BuscaCasos(texto, tipoPesquisa, mostrarInativos);
         }
 
         /// <summary>

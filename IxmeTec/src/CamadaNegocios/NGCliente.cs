@@ -9,10 +9,10 @@ namespace CamadaNegocios
         /// <summary>
         /// Clientes cujo nome contém o texto, para a lista de clientes da tela de pesquisa.
         /// </summary>
-        public System.Collections.Generic.List<Cliente> buscaClientes(string texto, int tipoPesquisa, bool mostrarInvativos)
+        public System.Collections.Generic.List<Cliente> buscaClientes(string texto, int tipoPesquisa, bool mostrarInativos)
         {
             DBCliente objCliente = new DBCliente();
-            return objCliente.BuscaClientes(texto, tipoPesquisa, mostrarInvativos);
+            return objCliente.BuscaClientes(texto, tipoPesquisa, mostrarInativos);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace IxmeTec
         private Label msgAviso;
         private RadioButton pesquisaCliente;
         private RadioButton pesquisaGlobal;
-        private CheckBox mostrarInvativos;
+        private CheckBox mostrarInativos;
         private DataGridView dgvClientes;
 
         public string NrPasta
@@ -92,8 +92,8 @@ namespace IxmeTec
                 // 0 to 6 below assume that property order and at least seven columns.
                 dgvCasos.Columns.Clear();
                 // Only 1 or 2 are passed from this form. Global maps to 2.
-                casos = ngCaso.buscaCasos(campoPesquisa.Text, tipoBusca,mostrarInvativos.Checked);
-                dgvClientes.DataSource = new NGCliente().buscaClientes(campoPesquisa.Text, tipoBusca, mostrarInvativos.Checked);
+                casos = ngCaso.buscaCasos(campoPesquisa.Text, tipoBusca,mostrarInativos.Checked);
+                dgvClientes.DataSource = new NGCliente().buscaClientes(campoPesquisa.Text, tipoBusca, mostrarInativos.Checked);
 
                 dgvCasos.DataSource = casos;
                 // With AllowUserToAddRows off there is no placeholder row, so this count equals
@@ -164,7 +164,7 @@ namespace IxmeTec
             this.msgAviso = new Label();
             this.pesquisaCliente = new RadioButton();
             this.pesquisaGlobal = new RadioButton();
-            this.mostrarInvativos = new CheckBox();
+            this.mostrarInativos = new CheckBox();
             this.dgvClientes = new DataGridView();
             ((ISupportInitialize)(this.dgvCasos)).BeginInit();
             ((ISupportInitialize)(this.dgvClientes)).BeginInit();
@@ -241,15 +241,15 @@ namespace IxmeTec
             this.pesquisaGlobal.Text = "Global";
             this.pesquisaGlobal.UseVisualStyleBackColor = true;
             // 
-            // mostrarInvativos
+            // mostrarInativos
             // 
-            this.mostrarInvativos.AutoSize = true;
-            this.mostrarInvativos.Location = new Point(456, 14);
-            this.mostrarInvativos.Name = "mostrarInvativos";
-            this.mostrarInvativos.Size = new Size(100, 17);
-            this.mostrarInvativos.TabIndex = 6;
-            this.mostrarInvativos.Text = "Mostrar inativos";
-            this.mostrarInvativos.UseVisualStyleBackColor = true;
+            this.mostrarInativos.AutoSize = true;
+            this.mostrarInativos.Location = new Point(456, 14);
+            this.mostrarInativos.Name = "mostrarInativos";
+            this.mostrarInativos.Size = new Size(100, 17);
+            this.mostrarInativos.TabIndex = 6;
+            this.mostrarInativos.Text = "Mostrar inativos";
+            this.mostrarInativos.UseVisualStyleBackColor = true;
             // 
             // dgvClientes
             // 
@@ -273,7 +273,7 @@ namespace IxmeTec
             this.AutoSize = true;
             this.ClientSize = new Size(784, 362);
             this.Controls.Add(this.dgvClientes);
-            this.Controls.Add(this.mostrarInvativos);
+            this.Controls.Add(this.mostrarInativos);
             this.Controls.Add(this.pesquisaGlobal);
             this.Controls.Add(this.pesquisaCliente);
             this.Controls.Add(this.msgAviso);

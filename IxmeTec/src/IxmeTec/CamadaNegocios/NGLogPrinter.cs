@@ -20,7 +20,7 @@ namespace IxmeTec.CamadaNegocios
             objLogPrinter.Usuario = job.Submitter;
             DBUsuario dbUsuario = new DBUsuario();
             // IdUsuario is looked up from the submitter's login name.
-            objLogPrinter.IdUsuario = dbUsuario.buscarPorId(job.Submitter);
+            objLogPrinter.IdUsuario = dbUsuario.buscarIdPorNomeRede(job.Submitter);
             objLogPrinter.PaginasImpr = job.NumberOfPages;
             // FullName identifies the printer as well as its queue.
             objLogPrinter.Impressora = job.HostingPrintQueue.FullName;
