@@ -117,7 +117,7 @@ namespace IxmeTec
             {
                 if (arquivos.Count == 1)
                 {
-                    string arqName = Path.GetFileName(arquivos[0].ToString());
+                    string arqName = Path.GetFileName(arquivos[0]);
                     // For a single file, the DATAINI…DATAFIM suffix is hidden from the displayed
                     // name.
                     if (arqName.Contains("DATAINI") && arqName.Contains("DATAFIM"))
@@ -275,18 +275,18 @@ namespace IxmeTec
                             }
                             catch (System.Exception)
                             {
-                                objTexto.Criacao = Convert.ToDateTime(fi.CreationTime);
+                                objTexto.Criacao = fi.CreationTime;
                             }
                         }
                         else if (nArquivo.Contains("DATAINI") && nArquivo.Contains("DATAFIM") && !usarData.Checked)
                         {
-                            objTexto.Criacao = Convert.ToDateTime(fi.CreationTime);
+                            objTexto.Criacao = fi.CreationTime;
                             // With usarData unchecked the embedded date is ignored, but the marker
                             // suffix is still cut from the title.
                             objTexto.Titulo = objTexto.Titulo.Substring(0, objTexto.Titulo.IndexOf("DATAINI"));
                         }
                         else
-                            objTexto.Criacao = Convert.ToDateTime(fi.CreationTime);
+                            objTexto.Criacao = fi.CreationTime;
                         idaut = ngTexto.verificaNomeArquivo(objTexto.Titulo, objTexto.IDProcesso);
                         if (idaut > 0)
                         {
@@ -296,10 +296,10 @@ namespace IxmeTec
                             if (acaoTodos == false && acaoLembrar == false)
                             {
                                 this.Visible = false;
-                                OpcoesGravacao form1 = new OpcoesGravacao(objTexto);
-                                form1.ShowDialog();
-                                resultAcaoConflito = form1.Resultado;
-                                acaoTodos = form1.AcaoTodos;
+                                OpcoesGravacao telaOpcoes = new OpcoesGravacao(objTexto);
+                                telaOpcoes.ShowDialog();
+                                resultAcaoConflito = telaOpcoes.Resultado;
+                                acaoTodos = telaOpcoes.AcaoTodos;
                                 this.Visible = true;
                             }
                             // SUBSTITUIR reuses the existing record id, so the copy below

@@ -71,8 +71,8 @@ namespace IxmeTec
 
         private void campoPesquisa_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter (char 13) searches just as the button does.
-            if (e.KeyChar == ((char)13))
+            // Enter searches just as the button does.
+            if (e.KeyChar == '\r')
                 buscaCasos();
         }
 
@@ -131,7 +131,7 @@ namespace IxmeTec
             // List does not reorder rows.
             if (e.RowIndex >= 0)
             {
-                Caso caso = (Caso)casos[e.RowIndex];
+                Caso caso = casos[e.RowIndex];
                 idCaso = caso.Idaut;
                 idCliente = caso.IdCliente;
                 nrPasta = caso.NrPasta;
