@@ -64,7 +64,7 @@ namespace IxmeTec
             this.btnSalvar.Name = "btnSalvar";
             this.btnSalvar.ShowImage = true;
             this.btnSalvar.Tag = "0";
-            this.btnSalvar.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button1_Click);
+            this.btnSalvar.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnSalvar_Click);
             // 
             // btnSalvarHTML
             // 
@@ -75,7 +75,7 @@ namespace IxmeTec
             this.btnSalvarHTML.Name = "btnSalvarHTML";
             this.btnSalvarHTML.ShowImage = true;
             this.btnSalvarHTML.Tag = "1";
-            this.btnSalvarHTML.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button1_Click);
+            this.btnSalvarHTML.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnSalvar_Click);
             // 
             // cbExcluir
             // 
@@ -87,7 +87,7 @@ namespace IxmeTec
             this.Name = "BarraFerramenta";
             this.RibbonType = "Microsoft.Outlook.Explorer";
             this.Tabs.Add(this.IxmeTecin);
-            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.Ribbon1_Load);
+            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.BarraFerramenta_Load);
             this.IxmeTecin.ResumeLayout(false);
             this.IxmeTecin.PerformLayout();
             this.group1.ResumeLayout(false);

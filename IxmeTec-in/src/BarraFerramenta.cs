@@ -20,7 +20,7 @@ namespace IxmeTec
         /// Estado de "Excluir ao Enviar": os e-mails salvos entram na lista de exclusão do Outlook.
         /// </summary>
         private bool acaoExcluir = false;
-        private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
+        private void BarraFerramenta_Load(object sender, RibbonUIEventArgs e)
         {
             Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(path);
 
@@ -42,7 +42,7 @@ namespace IxmeTec
         /// Both ribbon buttons share this handler, and the sender picks the format. The checkbox
         /// state is saved on every click, even when the selection is then rejected.
         /// </summary>
-        private void button1_Click(object sender, RibbonControlEventArgs e)
+        private void btnSalvar_Click(object sender, RibbonControlEventArgs e)
         {
             //Ponto de partida: chave do registro aponta para conteúdo válido.
             Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(path);
@@ -69,7 +69,6 @@ namespace IxmeTec
                 for (int itemNum = 1; itemNum <= selectionCount; itemNum++)
                 {
                     String fileName = "";
-                    Outlook.MAPIFolder folder = outlookApp.ActiveExplorer().CurrentFolder;
                     object item = outlookApp.ActiveExplorer().Selection[itemNum];
                     // Items that are not mail messages are skipped and leave no file and no entry
                     // ID.

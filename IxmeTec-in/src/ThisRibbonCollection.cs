@@ -10,13 +10,13 @@ using Microsoft.Office.Tools.Ribbon;
 namespace IxmeTec
 {
     /// <summary>
-    /// Generated accessor for this add-in's ribbons. Ribbon1 returns the BarraFerramenta instance.
+    /// Generated accessor for this add-in's ribbons: BarraFerramenta returns that ribbon.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "14.0.0.0")]
     internal sealed class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase {
         
-        internal BarraFerramenta Ribbon1 {
+        internal BarraFerramenta BarraFerramenta {
             get {
                 return this.GetRibbon<BarraFerramenta>();
             }

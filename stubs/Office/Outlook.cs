@@ -33,7 +33,7 @@ namespace Microsoft.Office.Interop.Outlook
         }
     }
 
-    public class MAPIFolder
+    internal class MAPIFolder
     {
         internal readonly string Path;
 
@@ -78,11 +78,6 @@ namespace Microsoft.Office.Interop.Outlook
         internal Explorer(MAPIFolder pasta)
         {
             this.pasta = pasta;
-        }
-
-        public MAPIFolder CurrentFolder
-        {
-            get { return pasta; }
         }
 
         public Selection Selection
