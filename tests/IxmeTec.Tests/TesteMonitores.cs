@@ -11,14 +11,14 @@ using static IxmeTec.Tests.Ambiente;
 namespace IxmeTec.Tests
 {
     /// <summary>
-    /// O que o programa inicia sem argumentos: o instalador (J1), o monitor da pasta (J10) e o de impressão (J11).
+    /// O que o programa inicia sem argumentos: o instalador, o monitor da pasta e o de impressão.
     /// </summary>
     public class TesteMonitores
     {
         private readonly string docs = NovoBanco();
 
         [Fact]
-        public void J1_CommitDoInstaladorIniciaOPrograma()
+        public void CommitDoInstaladorIniciaOPrograma()
         {
             Environment.SetEnvironmentVariable("PRINT_SPOOL", NovaPasta());
             Process.Start("bash", Path.Combine(Raiz, "IxmeTec", "instalar.sh")).WaitForExit();
@@ -37,7 +37,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J10_ArquivoNovoNaPastaAbreATransferenciaNoModoMonitor()
+        public void ArquivoNovoNaPastaAbreATransferenciaNoModoMonitor()
         {
             string pasta = NovaPasta();
             string arquivo = Path.Combine(pasta, "laudo.txt");
@@ -67,7 +67,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J11_ImpressaoDoUsuarioParaAteAConfirmacaoNaTelaDeImpressao()
+        public void ImpressaoDoUsuarioParaAteAConfirmacaoNaTelaDeImpressao()
         {
             string spool = NovaPasta();
             Environment.SetEnvironmentVariable("PRINT_SPOOL", spool);

@@ -10,7 +10,7 @@ using static IxmeTec.Tests.Ambiente;
 namespace IxmeTec.Tests
 {
     /// <summary>
-    /// O suplemento do Outlook (J2, J3), carregado como o Outlook o carrega.
+    /// O suplemento do Outlook, carregado como o Outlook o carrega.
     /// </summary>
     public class TesteSuplemento
     {
@@ -64,7 +64,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J2_LoadDaBarraRestauraExcluirAoEnviar()
+        public void LoadDaBarraRestauraExcluirAoEnviar()
         {
             Assert.False(Campo<RibbonCheckBox>(Barra(), "cbExcluir").Checked);
             using (RegistryKey chave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\TORNEVIO\Addin"))
@@ -75,7 +75,7 @@ namespace IxmeTec.Tests
         [Theory]
         [InlineData("btnSalvar", ".msg", true)]
         [InlineData("btnSalvarHTML", ".html", false)]
-        public void J3_BotoesSalvamOsEmailsSelecionadosEEnviamAoAlnevo(string botao, string extensao, bool excluir)
+        public void BotoesSalvamOsEmailsSelecionadosEEnviamAoAlnevo(string botao, string extensao, bool excluir)
         {
             Item("0001", "IPM.Note", "Re: A/B? \"x\" <y>|*");
             Item("0002", "IPM.Appointment", "Reunião");

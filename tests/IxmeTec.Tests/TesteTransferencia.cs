@@ -11,7 +11,7 @@ using static IxmeTec.Tests.Ambiente;
 namespace IxmeTec.Tests
 {
     /// <summary>
-    /// A tela de transferência (J4 a J9), o log de eventos (J12) e os conversores (J13), contra o PostgreSQL.
+    /// A tela de transferência, o log de eventos e os conversores, contra o PostgreSQL.
     /// </summary>
     public class TesteTransferencia
     {
@@ -51,7 +51,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J4_ComArquivosAbreATransferenciaComOLoginIntegrado()
+        public void ComArquivosAbreATransferenciaComOLoginIntegrado()
         {
             string arquivo = Arquivo("ContratoDATAINI14122026 103000DATAFIM.msg");
             string[] tela = null;
@@ -100,7 +100,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J5_BuscaAbreAPesquisaEMostraOCasoEscolhido()
+        public void BuscaAbreAPesquisaEMostraOCasoEscolhido()
         {
             TelaClassificao tela = Abrir(Arquivo("a.txt"));
             // Fechada sem escolha, a pesquisa deixa o caso da pasta como estava.
@@ -126,7 +126,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J6_PesquisaPorClienteOuGlobalComOuSemInativos()
+        public void PesquisaPorClienteOuGlobalComOuSemInativos()
         {
             TelaClienteCasos pesquisa = new TelaClienteCasos();
             pesquisa.Show();
@@ -161,7 +161,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J7_NumeroDaPastaEncontraOCasoEFicaLembrado()
+        public void NumeroDaPastaEncontraOCasoEFicaLembrado()
         {
             TelaClassificao tela = Abrir(Arquivo("a.txt"));
             Assert.Equal(new[] { "Pasta não encontrado. Use a tela de pesquisa para localizar." }, Pasta(tela, "999"));
@@ -177,7 +177,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J8_ConfirmarGravaNoCasoEExcluiOsEmailsDaFila()
+        public void ConfirmarGravaNoCasoEExcluiOsEmailsDaFila()
         {
             string caixa = NovaPasta();
             Environment.SetEnvironmentVariable("OUTLOOK_MAILBOX", caixa);
@@ -292,7 +292,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J9_CancelarDescartaAFilaDeExclusaoEFecha()
+        public void CancelarDescartaAFilaDeExclusaoEFecha()
         {
             File.WriteAllText(fila, "0001");
             TelaClassificao tela = Abrir(Arquivo("a.txt"));
@@ -302,7 +302,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J12_ErrosVaoParaOLogDeEventos()
+        public void ErrosVaoParaOLogDeEventos()
         {
             string pasta = Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring("local:".Length);
             new global::CamadaNegocios.NGCaso().buscaCasos(null, 3, false);
@@ -311,7 +311,7 @@ namespace IxmeTec.Tests
         }
 
         [Fact]
-        public void J13_Conversores()
+        public void ConversoresDeHoraDataNumeroERTF()
         {
             Assert.Equal(new[] { "2:15", "", "" }, new[] { "135", "abc", "99999" }.Select(CamadaDados.Conversores.Hora));
             Assert.Equal(new[] { 135, 0 }, new[] { "02:15", "2:15" }.Select(CamadaDados.Conversores.Minuto));
